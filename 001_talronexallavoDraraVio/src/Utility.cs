@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Windows.Forms;
+using talronex.allavo.DraraVio.AllavoApi;
+
+namespace talronex.allavo.DraraVio
+{
+    public class Utility
+    {
+        public const string XML_FILTER = "XML súbory (*.xml)|*.xml|Všetky súbory (*.*)|*.*";
+        public static readonly log4net.ILog _log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+
+        internal static string GetCurrentVersion()
+        {
+            return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5);
+        }
+
+        public static string GetAssemblyDirectory()
+        {
+            var uriBuilder = new UriBuilder(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
+            // CodeBase is a file URI, so it is unescaped to turn sequences such as %20 back into
+            // spaces.
+            return System.IO.Path.GetDirectoryName(Uri.UnescapeDataString(uriBuilder.Path));
+        }
+
+        /// <summary>
+        /// Logs in with usr and pwd and stores the returned token. Success requires a token longer
+        /// than 36 characters. An exception clears the token to an empty string, which
+        /// addCredentialsToHeader treats as absent.
+        /// </summary>
+        public static bool TestLogin()
+        {
+            string clientToken = "LD" + GetCurrentVersion();
+            string customIdentifier = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name.ToString();
+
+            AllavoLogin lml = AllavoLogin.GetAllavoLogin(clientToken, customIdentifier, ProgramParams.pwd, ProgramParams.usr);
+            try
+            {
+                using (var client = new HttpClient())
+                {
+                    using (var content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(lml), Encoding.UTF8, "application/json"))
+                    {
+                        var result = client.PostAsync(ProgramParams.apiurl + "/v1/login", content).Result;
+                        string resultContent = result.Content.ReadAsStringAsync().Result;
+                        if (result.StatusCode == HttpStatusCode.OK)
+                        {
+                            // We have a valid login
+                            ProgramParams.apiToken = Newtonsoft.Json.JsonConvert.DeserializeObject<AllavoLoginResponse>(resultContent).GetToken();
+                            return (ProgramParams.apiToken != null && ProgramParams.apiToken.Length > 36);
+                        }
+                        else
+                        {
+                            _log.DebugFormat("Login failed with status code ({0}) and return value:  {1}", result.StatusCode, resultContent);//log
+                            Program.SetLastErr(String.Format("Login failed with status code ({0}) and return value:  {1}", result.StatusCode, resultContent));
+                            return false;
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                ProgramParams.apiToken = "";
+                return false;
+            }
+        }
+
+        internal static string GetTempFile(string suffix)
+        {
+            string appPath = Utility.GetAssemblyDirectory();
+            if (!Directory.Exists(appPath + "/tmp"))
+            {
+                Directory.CreateDirectory(appPath + "/tmp");
+            }
+
+            // Suffix in the form "-YYYY-MM-DD_HHMMSS". The date and the time are read separately,
+            // so they can disagree if the call falls exactly at midnight.
+            string currDate = "-" + DateTime.Today.Year.ToString() + "-" + DateTime.Today.Month.ToString("00") + "-" + DateTime.Today.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
+            // Up to ten names are tried in the application's tmp folder. Each name is the base
+            // name of a fresh system temp file plus the timestamp and suffix. Each
+            // Path.GetTempFileName call also creates an empty file in the system temp folder.
+            for (int n = 0; n < 10; n++)
+            {
+
+                string filename = Path.GetTempFileName();
+                filename = Path.GetFileNameWithoutExtension(filename);
+                filename = filename + currDate + suffix;
+                if (!File.Exists(appPath + "/tmp/" + filename))
+                {
+                    return appPath + "/tmp/" + filename;
+                }
+
+            }
+
+            // If all ten names are taken, a path in the system temp folder is returned instead.
+            return Path.GetTempFileName() + suffix;
+        }
+    }
+}
