@@ -1,0 +1,77 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace DraraVio.Tests
+{
+    /// <summary>
+    /// Runs the built program under Mono from a copy of its output folder, with its App.config
+    /// changed by the test, as a user runs it from a shell.
+    /// </summary>
+    public class ProgramRun
+    {
+        public string Folder { get; }
+        public string Output { get; private set; }
+
+        public ProgramRun(string apiurl = null)
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "001_talronexallavoDraraVio")))
+                root = Path.GetDirectoryName(root);
+            string config = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name;
+            string built = Path.Combine(root, "001_talronexallavoDraraVio", "bin", config, "net48");
+
+            Folder = Path.Combine(Path.GetTempPath(), "draravio-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            foreach (string f in Directory.GetFiles(built))
+                File.Copy(f, Path.Combine(Folder, Path.GetFileName(f)));
+            if (apiurl != null)
+                SetConfig("allavo", "apiurl", apiurl);
+        }
+
+        public string ConfigFile => Path.Combine(Folder, "talronexallavoDraraVio.exe.config");
+
+        /// <summary>Sets a key of a config section, or removes it when value is null.</summary>
+        public void SetConfig(string section, string key, string value)
+        {
+            XDocument doc = XDocument.Load(ConfigFile);
+            XElement add = doc.Root.Element(section).Elements("add").FirstOrDefault(e => (string)e.Attribute("key") == key);
+            if (value == null)
+                add?.Remove();
+            else if (add == null)
+                doc.Root.Element(section).Add(new XElement("add", new XAttribute("key", key), new XAttribute("value", value)));
+            else
+                add.SetAttributeValue("value", value);
+            doc.Save(ConfigFile);
+        }
+
+        public string Log => File.ReadAllText(Path.Combine(Folder, "log", "talronexallavoDraraVio.log"));
+
+        public string Run(string args, string input = "")
+        {
+            var psi = new ProcessStartInfo("mono", "talronexallavoDraraVio.exe " + args)
+            {
+                WorkingDirectory = Folder,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            using (Process p = Process.Start(psi))
+            {
+                p.StandardInput.Write(input);
+                p.StandardInput.Close();
+                var err = p.StandardError.ReadToEndAsync();
+                Output = p.StandardOutput.ReadToEnd();
+                if (!p.WaitForExit(60000))
+                    p.Kill();
+                Output += err.Result;
+            }
+            return Output;
+        }
+
+        public string ReadFile(string name) => File.ReadAllText(Path.Combine(Folder, name));
+    }
+}
