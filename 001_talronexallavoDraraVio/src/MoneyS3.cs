@@ -302,7 +302,7 @@ namespace talronex.allavo.DraraVio
             bool result = false;
 
             string doc_numbering = paramsMs3.GetDokNumbering(dokPrefix);
-            if (doc_numbering == null)
+            if (string.IsNullOrEmpty(doc_numbering))
             {
                 Program.SetLastErr("Invalid doc numbering");
                 return false;

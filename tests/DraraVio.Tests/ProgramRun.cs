@@ -17,18 +17,23 @@ namespace DraraVio.Tests
 
         public ProgramRun(string apiurl = null)
         {
+            string built = Built("001_talronexallavoDraraVio");
+            Folder = Path.Combine(Path.GetTempPath(), "draravio-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            foreach (string f in Directory.GetFiles(built).Where(f => new[] { ".exe", ".dll", ".config", ".so" }.Contains(Path.GetExtension(f))))
+                File.Copy(f, Path.Combine(Folder, Path.GetFileName(f)));
+            if (apiurl != null)
+                SetConfig("allavo", "apiurl", apiurl);
+        }
+
+        /// <summary>The output folder of a project of this checkout, in the tests' configuration.</summary>
+        public static string Built(params string[] project)
+        {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(root, "001_talronexallavoDraraVio")))
                 root = Path.GetDirectoryName(root);
             string config = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name;
-            string built = Path.Combine(root, "001_talronexallavoDraraVio", "bin", config, "net48");
-
-            Folder = Path.Combine(Path.GetTempPath(), "draravio-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Folder);
-            foreach (string f in Directory.GetFiles(built))
-                File.Copy(f, Path.Combine(Folder, Path.GetFileName(f)));
-            if (apiurl != null)
-                SetConfig("allavo", "apiurl", apiurl);
+            return Path.Combine(Path.Combine(root, Path.Combine(project)), "bin", config, "net48");
         }
 
         public string ConfigFile => Path.Combine(Folder, "talronexallavoDraraVio.exe.config");
