@@ -78,15 +78,15 @@ namespace TorroDex.Objects {
         [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
         public string value { get; set; }
 
-        public static void Add(List<BatchExtras> list, string v1, string v2) {
-            list.Add(new BatchExtras() {key=v1, value=v2});
+        public static void Add(List<PMbatchExtras> list, string v1, string v2) {
+            list.Add(new PMbatchExtras() {key=v1, value=v2});
         }
 
-        internal static void Delete(List<BatchExtras> list, string v)  {
+        internal static void Delete(List<PMbatchExtras> list, string v)  {
             // Removes only the first entry whose key matches. Returning right after Remove keeps
             // the foreach from moving on over the changed list. An unknown key leaves the list
             // untouched.
-            foreach (BatchExtras bx in list) {
+            foreach (PMbatchExtras bx in list) {
                 if (bx.key == v) {
                     list.Remove(bx);
                     return;
@@ -586,8 +586,8 @@ namespace TorroDex.Objects {
 
         /// <summary>
         /// Any keeps the bare "3party." prefix, so any extra with such a key counts. None always
-        /// returns false. Each extra's key is lower-cased before the prefix test, and a null key
-        /// would throw.
+        /// returns false. Each extra's key and the prefix are compared in lower case, and a null
+        /// key would throw.
         /// </summary>
         public bool IsThirdPartyEnabled(ThirdPartyEnum type = ThirdPartyEnum.Any) {
 
@@ -609,7 +609,7 @@ namespace TorroDex.Objects {
                 return false;
             }
 
-            return this.extras.Exists(e=>e.key.ToLowerInvariant().StartsWith(sKey));
+            return this.extras.Exists(e=>e.key.ToLowerInvariant().StartsWith(sKey.ToLowerInvariant()));
         }
 
         /// <summary>
