@@ -322,6 +322,7 @@ namespace talronex.allavo.DraraVio
             this.btnChooseOutputXML.Size = new System.Drawing.Size(39, 23);
             this.btnChooseOutputXML.TabIndex = 2;
             this.btnChooseOutputXML.UseVisualStyleBackColor = true;
+            this.btnChooseOutputXML.Click += new System.EventHandler(this.btnChooseOutputXML_Click);
             // 
             // lblOutputXML
             // 

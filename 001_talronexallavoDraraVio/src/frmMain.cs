@@ -104,25 +104,35 @@ namespace talronex.allavo.DraraVio
         {
             using (OpenFileDialog fDialog = new OpenFileDialog())
             {
-                try
-                {
-                    // An empty or invalid path makes FileInfo or its Directory throw. The dialog
-                    // then starts in its default folder.
-                    fDialog.InitialDirectory = new FileInfo(txtMoneyInputXML.Text).Directory.FullName;
-                }
-                catch (Exception)
-                {
-                    fDialog.InitialDirectory = "";
-                }
+                chooseXmlFile(fDialog, txtMoneyInputXML);
+            }
+        }
 
-                fDialog.Filter = "XML súbory (*.xml)|*.xml|Všetky súbory (*.*)|*.*";
-                fDialog.FilterIndex = 1;
-                fDialog.RestoreDirectory = true;
+        private void btnChooseOutputXML_Click(object sender, EventArgs e)
+        {
+            chooseXmlFile(saveFileDlg, txtMoneyOutputXML);
+        }
 
-                if (fDialog.ShowDialog(this) == DialogResult.OK)
-                {
-                    txtMoneyInputXML.Text = fDialog.FileName;
-                }
+        private void chooseXmlFile(FileDialog fDialog, TextBox txtPath)
+        {
+            try
+            {
+                // An empty or invalid path makes FileInfo or its Directory throw. The dialog
+                // then starts in its default folder.
+                fDialog.InitialDirectory = new FileInfo(txtPath.Text).Directory.FullName;
+            }
+            catch (Exception)
+            {
+                fDialog.InitialDirectory = "";
+            }
+
+            fDialog.Filter = "XML súbory (*.xml)|*.xml|Všetky súbory (*.*)|*.*";
+            fDialog.FilterIndex = 1;
+            fDialog.RestoreDirectory = true;
+
+            if (fDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                txtPath.Text = fDialog.FileName;
             }
         }
 

@@ -13,12 +13,21 @@ namespace DraraVio.Tests
     public class ProgramRun
     {
         public string Folder { get; }
+
+        /// <summary>The folder for this test run's files; the previous run's is removed.</summary>
+        public static readonly string Root = Path.Combine(Path.GetTempPath(), "draravio-tests");
+
+        static ProgramRun()
+        {
+            if (Directory.Exists(Root))
+                Directory.Delete(Root, true);
+        }
         public string Output { get; private set; }
 
         public ProgramRun(string apiurl = null)
         {
             string built = Built("001_talronexallavoDraraVio");
-            Folder = Path.Combine(Path.GetTempPath(), "draravio-" + Guid.NewGuid().ToString("N"));
+            Folder = Path.Combine(Root, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             foreach (string f in Directory.GetFiles(built).Where(f => new[] { ".exe", ".dll", ".config", ".so" }.Contains(Path.GetExtension(f))))
                 File.Copy(f, Path.Combine(Folder, Path.GetFileName(f)));
