@@ -60,7 +60,8 @@ namespace DraraVio.Tests
             Assert.Equal(new object[] { "P1", "Služba", "S1", "ks", 6, 2, 2.5, "S1" },
                 new object[] { p.product_code, p.name, p.description, p.base_unit, p.category, p.lot_level, p.weight_netto, p.meta.note });
             Assert.False(cards[1].HasProductId());
-            Assert.Equal(new object[] { 1, 0, "ks", "" }, new object[] { cards[1].GetProductObject().category, cards[1].GetProductObject().lot_level, cards[1].GetProductObject().base_unit, cards[1].GetProductObject().description });
+            Product bare = cards[1].GetProductObject();
+            Assert.Equal(new object[] { 1, 0, "ks", "" }, new object[] { bare.category, bare.lot_level, bare.base_unit, bare.description });
             Assert.Equal(3, new KmKarta { TypKarty = "vyrobek" }.GetProductObject().category);
         }
 

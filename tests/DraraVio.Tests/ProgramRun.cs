@@ -22,7 +22,6 @@ namespace DraraVio.Tests
             if (Directory.Exists(Root))
                 Directory.Delete(Root, true);
         }
-        public string Output { get; private set; }
 
         public ProgramRun(string apiurl = null)
         {
@@ -78,14 +77,11 @@ namespace DraraVio.Tests
                 p.StandardInput.Write(input);
                 p.StandardInput.Close();
                 var err = p.StandardError.ReadToEndAsync();
-                Output = p.StandardOutput.ReadToEnd();
+                string output = p.StandardOutput.ReadToEnd();
                 if (!p.WaitForExit(60000))
                     p.Kill();
-                Output += err.Result;
+                return output + err.Result;
             }
-            return Output;
         }
-
-        public string ReadFile(string name) => File.ReadAllText(Path.Combine(Folder, name));
     }
 }
