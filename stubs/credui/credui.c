@@ -40,6 +40,12 @@ static void put_utf16(FILE *f, const uint16_t *s)
 	}
 }
 
+/* The six bits of the next continuation byte; one cut off by the line's end counts as 0 and is not passed. */
+static uint32_t cont(const unsigned char **p)
+{
+	return **p ? *(*p)++ & 0x3F : 0;
+}
+
 /* Reads one line of UTF-8 from standard input into a UTF-16 buffer of max units; 0 at end of input. */
 static int read_line(uint16_t *out, unsigned int max)
 {
@@ -53,11 +59,11 @@ static int read_line(uint16_t *out, unsigned int max)
 	for (p = (const unsigned char *)line; *p && n + 2 < max; ) {
 		uint32_t c = *p++;
 		if (c >= 0xF0) {
-			c = (c & 0x07) << 18; c |= (*p++ & 0x3F) << 12; c |= (*p++ & 0x3F) << 6; c |= *p++ & 0x3F;
+			c = (c & 0x07) << 18; c |= cont(&p) << 12; c |= cont(&p) << 6; c |= cont(&p);
 		} else if (c >= 0xE0) {
-			c = (c & 0x0F) << 12; c |= (*p++ & 0x3F) << 6; c |= *p++ & 0x3F;
+			c = (c & 0x0F) << 12; c |= cont(&p) << 6; c |= cont(&p);
 		} else if (c >= 0xC0) {
-			c = (c & 0x1F) << 6; c |= *p++ & 0x3F;
+			c = (c & 0x1F) << 6; c |= cont(&p);
 		}
 		if (c >= 0x10000) {
 			out[n++] = 0xD800 + ((c - 0x10000) >> 10);
