@@ -33,7 +33,7 @@ namespace talronex.allavo.DraraVio
             lastErrMsg = errMsg;
             if (TextBoxLog != null)
             {
-                TextBoxLog.Text += string.Format("SetLastErr: {0}\n", errMsg);
+                TextBoxLog.Text += string.Format("SetLastErr: {0}{1}", errMsg, Environment.NewLine);
             }
         }
 

@@ -101,6 +101,10 @@ namespace talronex.allavo.DraraVio
         internal static bool LoadDefaultParams()
         {
             System.Collections.Specialized.NameValueCollection s = ConfigurationManager.GetSection("allavo") as System.Collections.Specialized.NameValueCollection;
+            if (s == null)
+            {
+                return false;
+            }
             foreach (string k in s.AllKeys)
             {
                 switch (k.ToLower())

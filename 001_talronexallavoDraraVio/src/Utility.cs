@@ -15,7 +15,7 @@ namespace talronex.allavo.DraraVio
 
         internal static string GetCurrentVersion()
         {
-            return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Substring(0, 5);
+            return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
         }
 
         public static string GetAssemblyDirectory()
@@ -60,9 +60,10 @@ namespace talronex.allavo.DraraVio
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 ProgramParams.apiToken = "";
+                Program.SetLastErr(ex);
                 return false;
             }
         }
@@ -75,16 +76,17 @@ namespace talronex.allavo.DraraVio
                 Directory.CreateDirectory(appPath + "/tmp");
             }
 
-            // Suffix in the form "-YYYY-MM-DD_HHMMSS". The date and the time are read separately,
-            // so they can disagree if the call falls exactly at midnight.
-            string currDate = "-" + DateTime.Today.Year.ToString() + "-" + DateTime.Today.Month.ToString("00") + "-" + DateTime.Today.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
+            // Suffix in the form "-YYYY-MM-DD_HHMMSS", from one reading of the clock.
+            DateTime now = DateTime.Now;
+            string currDate = "-" + now.Year.ToString() + "-" + now.Month.ToString("00") + "-" + now.Day.ToString("00") + "_" + now.Hour.ToString("00") + now.Minute.ToString("00") + now.Second.ToString("00");
             // Up to ten names are tried in the application's tmp folder. Each name is the base
-            // name of a fresh system temp file plus the timestamp and suffix. Each
-            // Path.GetTempFileName call also creates an empty file in the system temp folder.
+            // name of a fresh system temp file plus the timestamp and suffix. Path.GetTempFileName
+            // creates that file empty in the system temp folder, so it is deleted again.
             for (int n = 0; n < 10; n++)
             {
 
                 string filename = Path.GetTempFileName();
+                File.Delete(filename);
                 filename = Path.GetFileNameWithoutExtension(filename);
                 filename = filename + currDate + suffix;
                 if (!File.Exists(appPath + "/tmp/" + filename))
@@ -95,7 +97,9 @@ namespace talronex.allavo.DraraVio
             }
 
             // If all ten names are taken, a path in the system temp folder is returned instead.
-            return Path.GetTempFileName() + suffix;
+            string tempFile = Path.GetTempFileName();
+            File.Delete(tempFile);
+            return tempFile + suffix;
         }
     }
 }

@@ -168,7 +168,14 @@ namespace talronex.allavo.DraraVio
                 int res = 0;
                 if (v.app_version != null)
                 {
-                    if (v.app_version.Length == version.Length)
+                    // Numeric versions are compared part by part; other text falls back to the
+                    // character comparison below.
+                    Version serverVersion, currentVersion;
+                    if (Version.TryParse(v.app_version, out serverVersion) && Version.TryParse(version, out currentVersion))
+                    {
+                        res = serverVersion.CompareTo(currentVersion);
+                    }
+                    else if (v.app_version.Length == version.Length)
                     {
                         res = String.CompareOrdinal(v.app_version, version);
                     }

@@ -15,7 +15,12 @@ namespace DraraVio.Tests
         private readonly Process process;
         public string Url { get; }
 
-        public StubService()
+        public StubService() : this(null)
+        {
+        }
+
+        /// <summary>The service with the given data file instead of its own.</summary>
+        internal StubService(string dataFile)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -24,7 +29,7 @@ namespace DraraVio.Tests
             Url = "http://127.0.0.1:" + port;
 
             string exe = Path.Combine(ProgramRun.Built("stubs", "AllavoService"), "AllavoService.exe");
-            process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {Url}/")
+            process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {Url}/ \"{dataFile ?? Path.Combine(Path.GetDirectoryName(exe), "data.json")}\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,

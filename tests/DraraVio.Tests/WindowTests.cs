@@ -13,11 +13,13 @@ namespace DraraVio.Tests
     public class WindowTests : IClassFixture<StubService>
     {
         private readonly StubService service;
+        private string apiurl;
         private readonly string folder = Path.Combine(ProgramRun.Root, "window-" + Guid.NewGuid().ToString("N"));
 
         public WindowTests(StubService service)
         {
             this.service = service;
+            apiurl = service.Url;
             Directory.CreateDirectory(folder);
         }
 
@@ -29,7 +31,7 @@ namespace DraraVio.Tests
             ProgramParams.inputFile = ProgramParams.outputFile = ProgramParams.apiToken = null;
             ProgramParams.ClearDateFrom();
             ProgramParams.LoadDefaultParams();
-            ProgramParams.apiurl = service.Url;
+            ProgramParams.apiurl = apiurl;
             ProgramParams.apikey = ConsoleStartTests.ApiKey;
             typeof(Program).GetMethod("parseArguments", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
 
@@ -200,6 +202,19 @@ namespace DraraVio.Tests
                     Assert.False(panel.Visible);
                 }
             });
+
+            // A version with one more part than the current one is newer too.
+            string data = Path.Combine(folder, "data.json");
+            File.WriteAllText(data, File.ReadAllText(Path.Combine(ProgramRun.Built("stubs", "AllavoService"), "data.json")).Replace("\"2.1.0\"", $"\"{Utility.GetCurrentVersion()}.1\""));
+            using (var newer = new StubService(data))
+            {
+                apiurl = newer.Url;
+                UiThread.Run(() =>
+                {
+                    using (frmMain form = Open())
+                        Assert.True(Control<Panel>(form, "panelNewVersion").Visible);
+                });
+            }
         }
     }
 }

@@ -67,15 +67,16 @@ namespace talronex.allavo.DraraVio.AllavoApi
                     {
                         _log.Debug($"App version check failed with status code ({response.StatusCode}) and return value:  {json}");
                         Program.SetLastErr($"App version check failed  with status code ({response.StatusCode}) and return value:  {json}");
-                        // A non-OK status also yields null, but unlike the exception path it is
+                        // A non-OK status also yields null; like the exception path it is
                         // logged and recorded through Program.SetLastErr.
                         return null;
                     }
                 }
                 return result;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Program.SetLastErr(ex);
                 return null;
             }
         }
