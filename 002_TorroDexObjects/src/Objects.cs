@@ -150,7 +150,10 @@ namespace TorroDex.Objects
             PM_BATCH_ITEM,
             PM_STOCKTAKING,
             ZPL_TEMPLATE,
-            PRODUCT_GROUP,
+            /// <summary>
+            /// Pinned at 54, after MONEY_S3, so that it does not take XENUM's 52.
+            /// </summary>
+            PRODUCT_GROUP = 54,
             /// <summary>
             /// Members after PM_STOCKTAKING take implicit values, so XENUM is pinned at 52 and
             /// MONEY_S3 follows as 53. Inserting a member above either one shifts the stored
@@ -365,14 +368,12 @@ namespace TorroDex.Objects
 
         /// <summary>
         /// A non-numeric or out-of-range item_number is silently ignored and leaves plid as it was.
-        /// The value is parsed as int, so ids above int.MaxValue are never set here, even though
-        /// plid is a long.
         /// </summary>
         public void PutMissingId(string item_number)
         {
             try
             {
-                this.plid = int.Parse(item_number);
+                this.plid = long.Parse(item_number);
             }
             catch (Exception){}
         }

@@ -32,7 +32,7 @@ namespace TorroDex.Objects {
 
         /// <summary>
         /// Initialized here, but DataContractSerializer skips constructors and initializers, so
-        /// after deserialization this is null unless the payload carries the element.
+        /// OnDeserializing recreates it before the payload's element is read.
         /// </summary>
         [DataMember(Order = 7)]
         public List<ProductPackaging> packaging { get; set; } = new List<ProductPackaging>();
@@ -74,17 +74,18 @@ namespace TorroDex.Objects {
         public ProductGroup main_group { get; set; } = new ProductGroup();
 
         /// <summary>
-        /// The serializer bypasses the property initializer, so meta is recreated here before
-        /// members are read; a payload without meta then still leaves a non-null instance.
+        /// The serializer bypasses the property initializers, so meta and packaging are recreated
+        /// here before members are read; a payload without them then still leaves non-null
+        /// instances.
         /// </summary>
         [OnDeserializing]
         void OnDeserializing(StreamingContext c) {
             meta = new TableMetadata();
+            packaging = new List<ProductPackaging>();
         }
 
         /// <summary>
-        /// Sets the key on the product and every packaging entry so they stay in step; throws if
-        /// packaging is null, which can happen after deserialization.
+        /// Sets the key on the product and every packaging entry so they stay in step.
         /// </summary>
         public void PutMissingId(string id) {
             this.product_code = id;

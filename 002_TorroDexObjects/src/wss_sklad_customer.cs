@@ -780,6 +780,11 @@ namespace TorroDex.Objects {
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<DocumentItem> document_items { get; set; } = new System.Collections.Generic.List<DocumentItem>();
 
+        [System.Runtime.Serialization.OnDeserializing]
+        void OnDeserializing(StreamingContext c) {
+            this.document_items = new System.Collections.Generic.List<DocumentItem>();
+        }
+
         /// <summary>
         /// The id is copied onto every item so the items stay linked to the header. The call never
         /// fails.

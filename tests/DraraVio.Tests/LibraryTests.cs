@@ -100,6 +100,18 @@ namespace DraraVio.Tests
             Assert.DoesNotContain("secret-user", sw.ToString());
         }
 
+        [Fact]
+        public void ResourcesAreWrittenUnderTheirOwnNames()
+        {
+            foreach (string name in new[] { "PRODUCT_GROUP", "XENUM" })
+            {
+                var sw = new StringWriter();
+                using (var w = XmlWriter.Create(sw))
+                    new DataContractSerializer(typeof(Auth)).WriteObject(w, new Auth { resource = (Auth.Noun)Enum.Parse(typeof(Auth.Noun), name) });
+                Assert.Equal(name, (string)XElement.Parse(sw.ToString()).Element("resource"));
+            }
+        }
+
         // --- Auth permission checks and third-party state
 
         [Fact]
@@ -270,6 +282,14 @@ namespace DraraVio.Tests
             var product = new Product { packaging = new List<ProductPackaging> { new ProductPackaging() } };
             product.PutMissingId("P7");
             Assert.Equal("P7", product.packaging[0].product_code);
+
+            // Read without their lists, a product and a document still take the id.
+            product = ReadContract<Product>("<product/>");
+            product.PutMissingId("P8");
+            Assert.Equal("P8", product.product_code);
+            var document = ReadContract<Document>("<document/>");
+            document.PutMissingId("D1");
+            Assert.Equal("D1", document.document_number);
         }
 
         // --- Upload results and numbering lookup
