@@ -29,7 +29,7 @@ namespace DraraVio.Tests
             Url = "http://127.0.0.1:" + port;
 
             string exe = Path.Combine(ProgramRun.Built("stubs", "AllavoService"), "AllavoService.exe");
-            process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {Url}/ \"{dataFile ?? Path.Combine(Path.GetDirectoryName(exe), "data.json")}\"")
+            process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {Url}/" + (dataFile == null ? "" : $" \"{dataFile}\""))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
