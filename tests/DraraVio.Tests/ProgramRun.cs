@@ -25,7 +25,7 @@ namespace DraraVio.Tests
 
         public ProgramRun(string apiurl = null)
         {
-            string built = Built("001_talronexallavoDraraVio");
+            string built = Built("talronexallavoDraraVio");
             Folder = Path.Combine(Root, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             foreach (string f in Directory.GetFiles(built).Where(f => new[] { ".exe", ".dll", ".config", ".so" }.Contains(Path.GetExtension(f))))
@@ -38,7 +38,7 @@ namespace DraraVio.Tests
         public static string Built(params string[] project)
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "001_talronexallavoDraraVio")))
+            while (!Directory.Exists(Path.Combine(root, "talronexallavoDraraVio")))
                 root = Path.GetDirectoryName(root);
             string config = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name;
             return Path.Combine(Path.Combine(root, Path.Combine(project)), "bin", config, "net48");
