@@ -70,10 +70,10 @@ namespace talronex.allavo.DraraVio
                         break;
 
                     case "dlprij.drada":
-                        // This prefix is "DLPrij", not ACTION_DL_PRIJEM. It has to stay identical
-                        // to the prefix passed to getLastBatch in processPrijemDL, or the
+                        // This prefix is DOC_TYPE_DL_PRIJATY, not ACTION_DL_PRIJEM. It has to stay
+                        // identical to the prefix passed to getLastBatch in processPrijemDL, or the
                         // numbering lookup finds nothing.
-                        paramsMs3.doc_numbering.Add(new MoneyS3numbering("DLPrij", s[k]));
+                        paramsMs3.doc_numbering.Add(new MoneyS3numbering(MoneyS3numbering.DOC_TYPE_DL_PRIJATY, s[k]));
                         break;
 
                     case "vyd.drada":
@@ -161,29 +161,29 @@ namespace talronex.allavo.DraraVio
             {
                 if (!ProgramParams.showMainForm)
                 {
-                    string foo = "";
+                    string summary = "";
                     if (result)
                     {
                         if (action.ToUpper() == ACTION_IMPORT_PRODUCTS)
                         {
                             if (uploadResponse != null)
                             {
-                                foo = "Odoslanie udajov na server prebehlo v poriadku:\n" +
+                                summary = "Odoslanie udajov na server prebehlo v poriadku:\n" +
                                     String.Format("Pocet novych zaznamov: {0}\n", uploadResponse.created_count) +
                                     String.Format("Pocet upravenych zaznamov: {0}\n", uploadResponse.updated_count) +
                                     String.Format("Pocet vymazanych zaznamov: {0}\n", uploadResponse.deleted_count) +
                                     String.Format("Pocet preskocenych zaznamov: {0}", uploadResponse.skipped_count);
                             }
                             else {
-                                foo = String.Format("Odoslanie udajov na server prebehlo v poriadku.");
+                                summary = "Odoslanie udajov na server prebehlo v poriadku.";
                             }
                         }
                         else
                         {
-                            foo = "Vytvoreny XML subor: '" + OutputFile + "'";
+                            summary = "Vytvoreny XML subor: '" + OutputFile + "'";
                         }
-                        _log.Debug("Action '" + action.ToUpper() + "' finished: " + foo);
-                        System.Console.WriteLine("Action '" + action.ToUpper() + "' finished: " + foo);
+                        _log.Debug("Action '" + action.ToUpper() + "' finished: " + summary);
+                        System.Console.WriteLine("Action '" + action.ToUpper() + "' finished: " + summary);
                     }
                 }
             }
@@ -270,10 +270,7 @@ namespace talronex.allavo.DraraVio
             bool result = false;
             AllavoApi.MoneyS3BatchRequest req = createRequest(path);
             result = PostRequest(req);
-            if (result)
-            {
-            }
-            else
+            if (!result)
             {
                 return result;
             }
@@ -317,10 +314,7 @@ namespace talronex.allavo.DraraVio
 
             result = GetRequest(path);
 
-            if (result)
-            {
-            }
-            else
+            if (!result)
             {
                 return result;
             }
@@ -345,7 +339,7 @@ namespace talronex.allavo.DraraVio
             {
                 return getFilteredBatches("/v1/3party/moneyS3/raw/DLPrij");
             }
-            return getLastBatch("DLPrij");
+            return getLastBatch(MoneyS3numbering.DOC_TYPE_DL_PRIJATY);
         }
 
         private bool processPrijem()
@@ -489,7 +483,6 @@ namespace talronex.allavo.DraraVio
                         {
                             _log.Debug(String.Format("Import products OK with status code ({0}) and return value:  {1}", result.StatusCode, resultContent));
 
-                            Newtonsoft.Json.JsonSerializer serializer = new Newtonsoft.Json.JsonSerializer();
                             Newtonsoft.Json.Linq.JObject root = Newtonsoft.Json.Linq.JObject.Parse(resultContent);
                             uploadResponse = root["upload_details"].ToObject<UploadProductsResponse>();
 

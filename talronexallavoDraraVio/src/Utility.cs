@@ -34,14 +34,14 @@ namespace talronex.allavo.DraraVio
         public static bool TestLogin()
         {
             string clientToken = "LD" + GetCurrentVersion();
-            string customIdentifier = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name.ToString();
+            string customIdentifier = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
 
-            AllavoLogin lml = AllavoLogin.GetAllavoLogin(clientToken, customIdentifier, ProgramParams.pwd, ProgramParams.usr);
+            AllavoLogin login = AllavoLogin.GetAllavoLogin(clientToken, customIdentifier, ProgramParams.pwd, ProgramParams.usr);
             try
             {
                 using (var client = new HttpClient())
                 {
-                    using (var content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(lml), Encoding.UTF8, "application/json"))
+                    using (var content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(login), Encoding.UTF8, "application/json"))
                     {
                         var result = client.PostAsync(ProgramParams.apiurl + "/v1/login", content).Result;
                         string resultContent = result.Content.ReadAsStringAsync().Result;

@@ -15,8 +15,6 @@ namespace talronex.allavo.DraraVio
 {
     public partial class frmMain : Form
     {
-        private AllavoAppVersion lav;
-
         public frmMain()
         {
             InitializeComponent();
@@ -126,7 +124,7 @@ namespace talronex.allavo.DraraVio
                 fDialog.InitialDirectory = "";
             }
 
-            fDialog.Filter = "XML súbory (*.xml)|*.xml|Všetky súbory (*.*)|*.*";
+            fDialog.Filter = Utility.XML_FILTER;
             fDialog.FilterIndex = 1;
             fDialog.RestoreDirectory = true;
 
@@ -217,7 +215,7 @@ namespace talronex.allavo.DraraVio
 
             // The date picker is prefilled only for the moneys3 ERP and only when a date is
             // stored. Otherwise option 1 stays checked.
-            if (ProgramParams.erp_id == "moneys3")
+            if (ProgramParams.erp_id == MoneyS3.ERP_ID)
             {
                 if (ProgramParams.IsDateSet())
                 {
@@ -236,7 +234,7 @@ namespace talronex.allavo.DraraVio
             if (Utility.TestLogin()) readSettings();
         }
 
-            private void btnMoneyDownload_Click(object sender, EventArgs e)
+        private void btnMoneyDownload_Click(object sender, EventArgs e)
         {
             bool bOK = false;
             MoneyS3 moneyS3 = new MoneyS3();
@@ -257,23 +255,23 @@ namespace talronex.allavo.DraraVio
             // rbMoneyInv starts disabled in the designer.
             if (rbMoneyPrijemka.Checked)
             {
-                bOK = moneyS3.RunAction("PRJ");
+                bOK = moneyS3.RunAction(MoneyS3.ACTION_PRIJEM);
             }
             else if (rbMoneyVydajka.Checked)
             {
-                bOK = moneyS3.RunAction("VYD");
+                bOK = moneyS3.RunAction(MoneyS3.ACTION_VYDAJ);
             }
             else if (rbMoneyDLPrijem.Checked)
             {
-                bOK = moneyS3.RunAction("DLPRIJ");
+                bOK = moneyS3.RunAction(MoneyS3.ACTION_DL_PRIJEM);
             }
             else if (rbMoneyDLVydaj.Checked)
             {
-                bOK = moneyS3.RunAction("DLVYD");
+                bOK = moneyS3.RunAction(MoneyS3.ACTION_DL_VYDAJ);
             }
             else if (rbMoneyInv.Checked)
             {
-                bOK = moneyS3.RunAction("INV");
+                bOK = moneyS3.RunAction(MoneyS3.ACTION_INV);
             }
 
             if (bOK)
@@ -294,7 +292,7 @@ namespace talronex.allavo.DraraVio
             MessageBox.Show(Program.LastErrMsg, @"Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-         //Open the File Explorer, and select a particular file.
+        //Open the File Explorer, and select a particular file.
         private void showFileInFolder(string file)
         {
             // Double quotes are removed from the path so it cannot close the quoted argument
@@ -309,7 +307,7 @@ namespace talronex.allavo.DraraVio
             MoneyS3 moneyS3 = new MoneyS3();
             moneyS3.InputFile = txtMoneyInputXML.Text;
 
-            if (moneyS3.RunAction("IMP-KARTY"))
+            if (moneyS3.RunAction(MoneyS3.ACTION_IMPORT_PRODUCTS))
             {
                 // A successful upload may return no counts, in which case only the generic success
                 // message is shown.
