@@ -435,8 +435,7 @@ namespace TorroDex.Objects
         /// </summary>
         public object Clone()
         {
-            BaseMetaObject c = (BaseMetaObject)this.MemberwiseClone();
-            return c;
+            return this.MemberwiseClone();
         }
     }
 

@@ -86,8 +86,8 @@ namespace TorroDex.Objects {
             level = -1;
             // The window runs from 1970 up to 2106 so omitted bounds take in every timestamp in
             // between.
-            min_time = "1970-01-01T00:00:00.000+0000";
-            max_time = "2106-01-01T00:00:00.000+0000";
+            min_time = Constants.MinTimestamp;
+            max_time = Constants.MaxTimestamp;
             doc_direction = "";
             product_code = "";
         }

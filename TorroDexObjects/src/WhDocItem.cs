@@ -173,12 +173,12 @@ namespace TorroDex.Objects
         /// </summary>
         public bool IsNegativeAmount()
         {
-            return this.amount_base_unit * this.direction_sign < 0 ? true : false;
+            return this.amount_base_unit * this.direction_sign < 0;
         }
 
         public bool IsPositiveAmount()
         {
-            return this.amount_base_unit * this.direction_sign > 0 ? true : false;
+            return this.amount_base_unit * this.direction_sign > 0;
         }
 
         /// <summary>

@@ -34,18 +34,18 @@ namespace TorroDex.Objects
         /// </summary>
         public void PutMissingDirectionSigns()
         {
-            if (this.direction == "O")
+            if (this.direction == Constants.DIRECTION_OUT)
             {
                 foreach (var item in this.wh_doc_items)
                 {
-                    item.direction_sign = -1;
+                    item.direction_sign = Constants.SIGN_DIRECTION_OUT;
                 }
                 return;
             }
             
             foreach (var item in this.wh_doc_items)
             {
-                item.direction_sign = 1;
+                item.direction_sign = Constants.SIGN_DIRECTION_IN;
             }
         }
 
@@ -66,11 +66,11 @@ namespace TorroDex.Objects
             decimal directionSign = 1.0m;
             // Example: items worth 30 and 20 give a total of -50 for "O", 0 for "S", and 50
             // otherwise.
-            if (this.direction == "O")
+            if (this.direction == Constants.DIRECTION_OUT)
             {
                 directionSign = -1.0m;
             }
-            else if(this.direction == "S")
+            else if(this.direction == Constants.DIRECTION_STOCKTACKING)
             {
                 directionSign = 0.0m;
             }

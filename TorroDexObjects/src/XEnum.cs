@@ -74,7 +74,7 @@ namespace TorroDex.Objects {
         /// affects both.
         /// </summary>
         public object Clone() {
-            return (XEnum)MemberwiseClone();
+            return MemberwiseClone();
         }
     }
 

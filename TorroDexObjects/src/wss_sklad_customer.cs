@@ -235,14 +235,14 @@ namespace TorroDex.Objects {
         /// </summary>
         public void PutMissingDirectionSigns() {
             if (this.batch_items == null) return;
-            if (this.batch_settings.direction == "O") {
+            if (this.batch_settings.direction == Constants.DIRECTION_OUT) {
                 foreach (var item in this.batch_items) {
-                    item.direction_sign = -1;
+                    item.direction_sign = Constants.SIGN_DIRECTION_OUT;
                 }
             }
             else {
                 foreach (var item in this.batch_items) {
-                    item.direction_sign = 1;
+                    item.direction_sign = Constants.SIGN_DIRECTION_IN;
                 }
             }
         }
@@ -764,7 +764,7 @@ namespace TorroDex.Objects {
             cln.price_date_field = "I";
 
             if (this.address != null) {
-                cln.address = (TorroDex.Objects.CustomerAddress)this.address.Clone();
+                cln.address = (CustomerAddress)this.address.Clone();
             }
             else {
                 cln.address = new CustomerAddress();
